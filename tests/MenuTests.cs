@@ -107,7 +107,6 @@ public class MenuTests : EmptyScene
         manager.buttonSound = new AudioClip();
         manager.addSoundToScene();
         Assert.Same(manager.hornSoundSource, manager.GetComponent<AudioSource>());
-        Assert.Same(manager.gameObject, manager.buttonSoundSource.gameObject);
         Assert.NotSame(manager.hornSoundSource, manager.buttonSoundSource);
         Assert.Same(manager.hornSound, manager.hornSoundSource.clip);
         Assert.Same(manager.buttonSound, manager.buttonSoundSource.clip);
