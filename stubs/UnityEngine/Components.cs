@@ -21,14 +21,17 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
         {
-            var pair = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
+            var pair = Pair(layer1, layer2);
             if (ignore)
                 ignored.Add(pair);
             else
                 ignored.Remove(pair);
         }
 
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2) => ignored.Contains((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
+        public static bool GetIgnoreLayerCollision(int layer1, int layer2) => ignored.Contains(Pair(layer1, layer2));
+
+        // The same pair whichever way round the layers are given.
+        private static (int, int) Pair(int layer1, int layer2) => (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
     }
 
     public class BoxCollider : Component
