@@ -186,4 +186,16 @@ public class StoreTests : EmptyScene
         Assert.Equal(2f, levels[1].value);
         Assert.Equal("5000", coins.text);
     }
+
+    [Fact]
+    public void StoreRefusesAnUpgradeAtTheTopLevel()
+    {
+        PlayerPrefs.SetInt("2_shope_1_1", 5);
+        OpenStore(20000);
+        Click("shope_1");
+        Click("buy_1");
+        Assert.Equal(20000, PlayerPrefs.GetInt("Coin"));
+        Assert.Equal("20000", coins.text);
+        Assert.Equal(5, PlayerPrefs.GetInt("2_shope_1_1"));
+    }
 }

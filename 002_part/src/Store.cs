@@ -100,9 +100,9 @@ public class Store : MonoBehaviour
         }
         else if (currentItem == 1)
         {
-            // The price is read at the level before the upgrade, and coins are only taken when the
-            // balance covers it.
-            if (priceList[currentPlayer - 1][(int)currentItemLevel[currentShope - 1].value - 1] <= totalCoins)
+            // The price is read at the level before the upgrade, and coins are only taken below the
+            // top level and when the balance covers it.
+            if (currentItemLevel[currentShope - 1].value < priceList[currentPlayer - 1].Length && priceList[currentPlayer - 1][(int)currentItemLevel[currentShope - 1].value - 1] <= totalCoins)
             {
                 totalCoins -= priceList[currentPlayer - 1][(int)currentItemLevel[currentShope - 1].value-1];
                 PlayerPrefs.SetInt("Coin", totalCoins);
@@ -110,8 +110,7 @@ public class Store : MonoBehaviour
                 currentItemLevel[currentShope-1].value +=1;
                 currentItemType = (int)currentItemLevel[currentShope-1].value;
                 PlayerPrefs.SetInt(currentPlayer + "_shope_" + currentShope + "_" + currentItem, currentItemType);
-                // The shown price moves to the next level, so a sixth level would index past the
-                // five prices.
+                // The shown price moves to the next level, which stays within the five prices.
                 updatePrice[currentShope-1].text = priceList[currentPlayer - 1][(int)currentItemLevel[currentShope - 1].value - 1] + "";
             }
             else
