@@ -13,7 +13,7 @@ public class FlatCar_Buffer_Move_Script : MonoBehaviour
 	public void Start()
 	{
         Buffer = transform.Find("Buffer");
-        Buffer_Collider = (BoxCollider)GetComponent(typeof(BoxCollider));
+        Buffer_Collider = GetComponent<BoxCollider>();
         // A car placed turned round has local z pointing the other way, so the buffer step is
         // negated.
         if (transform.localEulerAngles.y == 180)

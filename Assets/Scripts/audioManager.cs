@@ -31,8 +31,8 @@ public class audioManager : MonoBehaviour
     /// </summary>
     public void addSoundToScene()
     {
-        hornSoundSource = gameObject.AddComponent<AudioSource>() as AudioSource;
-        buttonSoundSource = gameObject.AddComponent<AudioSource>() as AudioSource;
+        hornSoundSource = gameObject.AddComponent<AudioSource>();
+        buttonSoundSource = gameObject.AddComponent<AudioSource>();
         hornSoundSource.clip = hornSound;
         buttonSoundSource.clip = buttonSound;
         // Custom rolloff uses each source's own distance curve.

@@ -41,7 +41,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.components.FirstOrDefault(type.IsInstanceOfType);
     }
 
     public class MonoBehaviour : Component
