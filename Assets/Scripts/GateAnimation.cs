@@ -9,7 +9,6 @@ public class GateAnimation : MonoBehaviour
   /// </summary>
   private GameObject[][] gateContainer = new GameObject[2][];
   
-  private Animator anim;
   void Start()
     {
 
@@ -49,8 +48,7 @@ public class GateAnimation : MonoBehaviour
         {     
             for (int j = 0; j < gateContainer[i].Length; j++)
             {
-                anim = gateContainer[i][j].GetComponent<Animator>();
-                anim.SetInteger(intName, value);
+                gateContainer[i][j].GetComponent<Animator>().SetInteger(intName, value);
             
             }
             

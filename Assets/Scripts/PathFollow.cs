@@ -36,11 +36,10 @@ public class PathFollow : MonoBehaviour
         // If the object sits exactly on the waypoint this direction is zero and LookRotation gets
         // nothing to face.
         Quaternion playerTargetRotation = Quaternion.LookRotation(playerLookAtTarget);
-        Quaternion playerRotate = transform.rotation;             
 
         if(rotateOrNot == rotateTOObject.yes)
         {
-            transform.rotation = Quaternion.Slerp(playerRotate, playerTargetRotation, Time.deltaTime * rspeed);
+            transform.rotation = Quaternion.Slerp(transform.rotation, playerTargetRotation, Time.deltaTime * rspeed);
         }
       
         if (distBetPontAndPlayer <= reachDist )

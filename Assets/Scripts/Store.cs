@@ -13,7 +13,6 @@ public class Store : MonoBehaviour
     private int[] shopeItem;
     private int[] itemType;
     
-    private int currentItemType;
     private int totalCoins;
     [SerializeField] private Button[] shopButton = null;
     [SerializeField] private Text TotalCoin = null;
@@ -95,8 +94,7 @@ public class Store : MonoBehaviour
         else if (currentItem >= 1 && PlayerPrefs.GetInt(currentPlayer + "_shope_" + currentShope + "_" + (currentItem - 1)) > 4)
         {
             currentItemLevel[currentShope-1].value += 1;
-            currentItemType =(int) currentItemLevel[currentShope-1].value;
-            PlayerPrefs.SetInt(currentPlayer + "_shope_" + currentShope + "_" + currentItem,currentItemType);
+            PlayerPrefs.SetInt(currentPlayer + "_shope_" + currentShope + "_" + currentItem, (int)currentItemLevel[currentShope-1].value);
         }
         else if (currentItem == 1)
         {
@@ -108,8 +106,7 @@ public class Store : MonoBehaviour
                 PlayerPrefs.SetInt("Coin", totalCoins);
                 TotalCoin.text = totalCoins + "";
                 currentItemLevel[currentShope-1].value +=1;
-                currentItemType = (int)currentItemLevel[currentShope-1].value;
-                PlayerPrefs.SetInt(currentPlayer + "_shope_" + currentShope + "_" + currentItem, currentItemType);
+                PlayerPrefs.SetInt(currentPlayer + "_shope_" + currentShope + "_" + currentItem, (int)currentItemLevel[currentShope-1].value);
                 // The shown price moves to the next level, which stays within the five prices.
                 updatePrice[currentShope-1].text = priceList[currentPlayer - 1][(int)currentItemLevel[currentShope - 1].value - 1] + "";
             }
