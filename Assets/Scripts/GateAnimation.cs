@@ -11,8 +11,6 @@ public class GateAnimation : MonoBehaviour
   
   void Start()
     {
-
-        transform.InverseTransformDirection(Vector3.forward);       
         gateContainer[0] = lGate;
         gateContainer[1] = rGate;
     }
@@ -20,22 +18,16 @@ public class GateAnimation : MonoBehaviour
     {
     if (Input.GetKey(KeyCode.A))
         {
-            {
-                // Fires every frame while the key is held, not once per press.
-                animateGate("gateOpen", 1);
-            }
+            // Fires every frame while the key is held, not once per press.
+            animateGate("gateOpen", 1);
         }
         if (Input.GetKey(KeyCode.B))
         {
-            {
-               animateGate("gateOpen", 2);
-            }
+            animateGate("gateOpen", 2);
         }
         if (Input.GetKey(KeyCode.C))
         {
-            {
-                animateGate("gateOpen", 0);
-            }
+            animateGate("gateOpen", 0);
         }
     }
   

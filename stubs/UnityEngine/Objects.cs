@@ -141,8 +141,6 @@ namespace UnityEngine
 
         // Turns about the object's own axes.
         public void Rotate(float xAngle, float yAngle, float zAngle) => localRotation = local * Quaternion.Euler(xAngle, yAngle, zAngle);
-
-        public Vector3 InverseTransformDirection(Vector3 direction) => Quaternion.Inverse(rotation) * direction;
     }
 
     public class WaitForSeconds
