@@ -51,8 +51,8 @@ public class GateAnimation : MonoBehaviour
   /// <summary>
   /// Same values as the keys: 1 for A, 2 for B, 0 for C.
   /// </summary>
-  public void gateState(int k)
+  public void gateState(int state)
     {
-        animateGate("gateOpen", k);
+        animateGate("gateOpen", state);
     }
 }

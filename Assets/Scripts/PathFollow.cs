@@ -29,7 +29,7 @@ public class PathFollow : MonoBehaviour
     private void Update()
     {
         // Distance is measured before moving, so arrival is judged on last frame's position.
-        float distBetPontAndPlayer = Vector3.Distance(path.GetChild(currentPoint).transform.position, transform.position);
+        float distanceToPoint = Vector3.Distance(path.GetChild(currentPoint).transform.position, transform.position);
         transform.position = Vector3.MoveTowards(transform.position, path.GetChild(currentPoint).transform.position, Time.deltaTime * speed);
         
         Vector3 playerLookAtTarget = (path.GetChild(currentPoint).transform.position - transform.position);
@@ -42,7 +42,7 @@ public class PathFollow : MonoBehaviour
             transform.rotation = Quaternion.Slerp(transform.rotation, playerTargetRotation, Time.deltaTime * rspeed);
         }
       
-        if (distBetPontAndPlayer <= reachDist )
+        if (distanceToPoint <= reachDist )
         {
             if(PlayerDirection == direction.Forward)
             {

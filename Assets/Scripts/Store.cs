@@ -59,13 +59,13 @@ public class Store : MonoBehaviour
     /// Clicked object names are split on '_' with the number after the first underscore, e.g.
     /// "shope_2" selects slot 2.
     /// </summary>
-    public void Mall(BaseEventData bad)
+    public void Mall(BaseEventData eventData)
     {
-        if (bad.selectedObject == null)
+        if (eventData.selectedObject == null)
         {
             return;
         }
-        string name = bad.selectedObject.name;
+        string name = eventData.selectedObject.name;
         string[] part = name.Split('_');
         int id = int.Parse(part[1]);
         // Selecting a slot shows it at full opacity and dims every other slot button to half.
