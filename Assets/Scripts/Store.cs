@@ -77,7 +77,7 @@ public class Store : MonoBehaviour
             {
                 if (i == currentShope)
                 {
-                    shopButton[i -1].GetComponent<Image>().color = new Color(1, 1, 1, 1);
+                    shopButton[i -1].GetComponent<Image>().color = Color.white;
                 }
                 else
                 {
