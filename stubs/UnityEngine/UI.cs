@@ -21,7 +21,7 @@ namespace UnityEngine.UI
 
     public class Image : Component
     {
-        public Color color = new Color(1, 1, 1, 1);
+        public Color color = Color.white;
         public Sprite overrideSprite;
     }
 
